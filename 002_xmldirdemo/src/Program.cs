@@ -1,4 +1,3 @@
-using System.Xml.Directory;
 using System.Xml;
 
 namespace xmldirdemo
