@@ -17,7 +17,7 @@ namespace System.Build.Framework
             FileLogger logger = new FileLogger();
             // The log path is relative, so build.html lands in the current working directory and
             // each run overwrites the previous log.
-            logger.Parameters = "logfile=build.html";
+            logger.Parameters = "LogFile=build.html";
             engine.RegisterLogger(logger);
             engine.BuildProjectFile(filename);
             // Loggers stay registered with this engine until removed, so this releases the file
