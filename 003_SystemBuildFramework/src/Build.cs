@@ -19,10 +19,16 @@ namespace System.Build.Framework
             // each run overwrites the previous log.
             logger.Parameters = "LogFile=build.html";
             engine.RegisterLogger(logger);
-            engine.BuildProjectFile(filename);
-            // Loggers stay registered with this engine until removed, so this releases the file
-            // logger after the build.
-            engine.UnregisterAllLoggers();
+            try
+            {
+                engine.BuildProjectFile(filename);
+            }
+            finally
+            {
+                // Loggers stay registered with this engine until removed, so this releases the file
+                // logger after the build, even when the build throws.
+                engine.UnregisterAllLoggers();
+            }
         }
     }
 }
