@@ -51,7 +51,7 @@ namespace System.Xml
             oParameters[0] = strDirectory;
             // Invoke passes exceptions from the target up to the test; a null directory is handed
             // on as is.
-            return ((string)(object)(m_privateObject.Invoke("GetXmlString", inParameters, oParameters)));
+            return ((string)(m_privateObject.Invoke("GetXmlString", inParameters, oParameters)));
         }
 
         [Microsoft.VisualStudio.TestTools.UnitTesting.ShadowingAttribute("GetXmlDataset@1")]
@@ -61,7 +61,7 @@ namespace System.Xml
             object[] oParameters = new object[1];
             inParameters[0] = typeof(string);
             oParameters[0] = strDirectory;
-            return ((System.Data.DataSet)(object)(m_privateObject.Invoke("GetXmlDataset", inParameters, oParameters)));
+            return ((System.Data.DataSet)(m_privateObject.Invoke("GetXmlDataset", inParameters, oParameters)));
         }
 
         [Microsoft.VisualStudio.TestTools.UnitTesting.ShadowingAttribute("GetXmlDocument@1")]
@@ -71,7 +71,7 @@ namespace System.Xml
             object[] oParameters = new object[1];
             inParameters[0] = typeof(string);
             oParameters[0] = strDirectory;
-            return ((XmlDocument)(object)(m_privateObject.Invoke("GetXmlDocument", inParameters, oParameters)));
+            return ((XmlDocument)(m_privateObject.Invoke("GetXmlDocument", inParameters, oParameters)));
         }
 
         [Microsoft.VisualStudio.TestTools.UnitTesting.ShadowingAttribute("GetXml@1")]
@@ -81,7 +81,7 @@ namespace System.Xml
             object[] oParameters = new object[1];
             inParameters[0] = typeof(string);
             oParameters[0] = strDirectory;
-            return ((XmlDocument)(object)(m_privateObject.Invoke("GetXml", inParameters, oParameters)));
+            return ((XmlDocument)(m_privateObject.Invoke("GetXml", inParameters, oParameters)));
         }
 
         [Microsoft.VisualStudio.TestTools.UnitTesting.ShadowingAttribute("GetXmlUsingDomCalls@1")]
@@ -92,7 +92,7 @@ namespace System.Xml
             inParameters[0] = typeof(string);
             oParameters[0] = strDirectory;
             // Static members go through the PrivateType, so no attached instance is needed.
-            return ((XmlDocument)(object)(m_privateType.InvokeStatic("GetXmlUsingDomCalls", inParameters, oParameters)));
+            return ((XmlDocument)(m_privateType.InvokeStatic("GetXmlUsingDomCalls", inParameters, oParameters)));
         }
 
         [Microsoft.VisualStudio.TestTools.UnitTesting.ShadowingAttribute("addTextElement@4")]
@@ -120,7 +120,7 @@ namespace System.Xml
             object[] oParameters = new object[1];
             inParameters[0] = typeof(string);
             oParameters[0] = strDirectory;
-            return ((XmlDocument)(object)(m_privateType.InvokeStatic("GetXmlUsingTextWriterClass", inParameters, oParameters)));
+            return ((XmlDocument)(m_privateType.InvokeStatic("GetXmlUsingTextWriterClass", inParameters, oParameters)));
         }
 
         [Microsoft.VisualStudio.TestTools.UnitTesting.ShadowingAttribute("m_bUseDomCalls")]
